@@ -51,11 +51,14 @@ static class Scenes
         elder.level = 0;
 
         Dialogue merchant = Says(Thing("Merchant", 3, 0, "Interact_Options"), "Merchant", "Fine wares today!", "Will you take this lamp?").dialogue;
-        Options(merchant, "Take it", "No thanks", new[] { "It's yours." }, new[] { "Suit yourself." });
+        Options(merchant, "Take it", "No thanks", new[] { "It's yours." }, new string[0]);
         merchant.Take = true;
         SpriteManager lamp = Sprite("Lamp", 4.5f, 0, true).AddComponent<SpriteManager>();
         lamp.state = SpriteManager.SpriteState.disable;
         lamp.sprite = lamp.gameObject;
+
+        // Space at the boy starts an action with no text, which ends at once.
+        Says(Thing("Boy", 0, 4, "Interact"), "Boy", "I found something by the river!").dialogue.action = true;
 
         Dialogue sign = Says(Thing("Sign", 0, -3, "Interact", true), "Sign").dialogue;
         sign.action = true;

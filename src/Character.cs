@@ -232,10 +232,8 @@ public class Character : MonoBehaviour
 
                 moveState = false;
                 talking = true;
-                hit.transform.gameObject.GetComponent<DialogueTrigger>().TriggerActionDialogue();
-                // This is set after the trigger call, so if the action text is empty and ends at
-                // once, containsAction stays true until the next action dialogue ends.
                 containsAction = true;
+                hit.transform.gameObject.GetComponent<DialogueTrigger>().TriggerActionDialogue();
             }
         }
     }

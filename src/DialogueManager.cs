@@ -53,11 +53,11 @@ public class DialogueManager : MonoBehaviour
             level = dialogue.level;
             DisableOptionText();
         }
-        // The first portrait is shown, but EndDialogue only hides it when you_enabled is set,
-        // which only StartInteractionDialogue does.
+        // The first portrait is shown, and you_enabled lets EndDialogue hide it.
         if(dialogue.you)
         {
             you[0].enabled = true;
+            you_enabled = true;
         }
 
 
@@ -224,9 +224,8 @@ public class DialogueManager : MonoBehaviour
     /// </summary>
     public void SelectionOptionCheck()
     {
-        // Closing happens when either answer queue is empty, so if option A has answers and option
-        // B has none, the dialogue ends on the next press even if A was picked.
-        if (answersA.Count == 0 || answersB.Count == 0)
+        // Closing happens when the picked option's answers are used up.
+        if ((OptionSelectUIManager.index == 0 ? answersA : answersB).Count == 0)
         {
             Character.talking_options = false;
             Character.moveState = true;
@@ -246,8 +245,6 @@ public class DialogueManager : MonoBehaviour
             }
         }
 
-        // After the close above, this still types the next answer for the chosen option if its
-        // queue is not empty, on the now closed box.
         if (OptionSelectUIManager.index == 0 && answersA.Count != 0)
         {
             Character.selectingOptions = false;

@@ -31,8 +31,18 @@ public class JobTests
         Assert.Contains("box: Villager: Good morning!", screens[1]);
         Assert.Equal("Good morning!".Length + 1, Frame(screens[1]) - Frame(screens[0]));
         Assert.Contains("box: Villager: The elder lives just west of here.", screens[2]);
+        Assert.Contains("portrait 0", screens[2]);
         Assert.DoesNotContain("box:", screens[3]);
+        Assert.DoesNotContain("portrait", screens[3]);
         Assert.Contains("player (-1.80, 0.00)", screens[4]);
+    }
+
+    [Fact]
+    public void SpaceAtAnActionWithNoTextLeavesTheNextTalkWhole()
+    {
+        string[] screens = Play.Village("w 15", "space", "a 10", "s 10", "e", "e");
+        Assert.DoesNotContain("box:", screens[1]);
+        Assert.Contains("box: Villager: The elder lives just west of here.", screens[5]);
     }
 
     [Fact]
@@ -46,14 +56,17 @@ public class JobTests
     [Fact]
     public void ChooseShowsTheOptionsOnTheLastSentenceMovesTheHighlightAndAnswers()
     {
-        string[] screens = Play.Village("d 10", "e", "e", "a", "d", "d", "e");
-        Assert.DoesNotContain("options:", screens[1]);
-        Assert.Contains("box: Merchant: Will you take this lamp?\noptions: [Take it]  No thanks", screens[2]);
-        Assert.Contains("options: [Take it]  No thanks", screens[3]);
-        Assert.Contains("options:  Take it  [No thanks]", screens[4]);
-        Assert.Contains("options:  Take it  [No thanks]", screens[5]);
-        Assert.Contains("box: Merchant: Suit yourself.", screens[6]);
-        Assert.DoesNotContain("options:", screens[6]);
+        // The elder's second option answers, and does not send you home.
+        string[] screens = Play.Village("s 6", "a 15", "e", "e", "a", "d", "d", "e", "e");
+        Assert.DoesNotContain("options:", screens[2]);
+        Assert.Contains("box: Elder: Shall I send you home?\noptions: [Go home]  Stay", screens[3]);
+        Assert.Contains("options: [Go home]  Stay", screens[4]);
+        Assert.Contains("options:  Go home  [Stay]", screens[5]);
+        Assert.Contains("options:  Go home  [Stay]", screens[6]);
+        Assert.Contains("box: Elder: Rest here, then.", screens[7]);
+        Assert.DoesNotContain("options:", screens[7]);
+        Assert.StartsWith("village", screens[8]);
+        Assert.DoesNotContain("box:", screens[8]);
     }
 
     [Fact]
@@ -65,20 +78,21 @@ public class JobTests
     }
 
     [Fact]
-    public void HomesSecondOptionStays()
-    {
-        string last = Play.Last("s 6", "a 15", "e", "e", "d", "e", "e");
-        Assert.StartsWith("village", last);
-        Assert.DoesNotContain("box:", last);
-    }
-
-    [Fact]
     public void TakeHidesTheItem()
     {
+        // The merchant's second option has no answers: the box still waits for the first's.
         string[] screens = Play.Village("d 10", "e", "e", "e", "e");
         Assert.Contains("box: Merchant: It's yours.", screens[3]);
         Assert.Contains("Lamp shown", screens[3]);
         Assert.Contains("Lamp hidden", screens[4]);
+    }
+
+    [Fact]
+    public void AnOptionWithNoAnswersClosesAtOnce()
+    {
+        string last = Play.Last("d 10", "e", "e", "d", "e");
+        Assert.DoesNotContain("box:", last);
+        Assert.Contains("Lamp shown", last);
     }
 
     [Fact]
