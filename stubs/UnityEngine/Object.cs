@@ -21,8 +21,6 @@ namespace UnityEngine
             var found = new List<T>();
             foreach (GameObject gameObject in Engine.objects.ToArray())
             {
-                if (gameObject is T self)
-                    found.Add(self);
                 foreach (Component component in gameObject.components)
                     if (component is T match)
                         found.Add(match);
