@@ -67,21 +67,24 @@ public class Character : MonoBehaviour
             if(vertical > 0)
             {
                 ani.SetBool("Up", true);
+                ani.SetBool("Down", false);
             }
             if(vertical < 0)
             {
                 ani.SetBool("Down", true);
+                ani.SetBool("Up", false);
             }
             if(horizontal < 0)
             {
                 ani.SetBool("Left", true);
+                ani.SetBool("Right", false);
             }
             if(horizontal > 0)
             {
                 ani.SetBool("Right", true);
+                ani.SetBool("Left", false);
             }
-            // A direction flag is only cleared when its axis returns to zero, so Up and Down stay
-            // set together if the input reverses without passing through zero.
+            // A direction flag is cleared when its axis turns the other way or returns to zero.
             if(vertical == 0)
             {
                 ani.SetBool("Up", false);
@@ -121,8 +124,8 @@ public class Character : MonoBehaviour
             FindObjectOfType<DialogueManager>().DisplayNextActionSentence();
         }
 
-        // Space is checked separately from E, so it can start an action dialogue even while
-        // another conversation is running.
+        // Space is checked separately from E; CheckSpaceHit only starts an action dialogue when no
+        // conversation is running.
         if (Input.GetKeyDown(KeyCode.Space))
         {
             CheckWithSpace();
@@ -227,7 +230,7 @@ public class Character : MonoBehaviour
         if (hit.transform.tag == "Interact" && hit.collider.gameObject.GetComponent<DialogueTrigger>().dialogue.action)
         {
             print(hit.transform.name);
-            if (!talking)
+            if (!talking && !talking_options)
             {
 
                 moveState = false;

@@ -230,6 +230,7 @@ public class DialogueManager : MonoBehaviour
             Character.talking_options = false;
             Character.moveState = true;
             Character.selectingOptions = false;
+            DisableOptionText();
             EndDialogue();
             // Home and Take only act when the first option is chosen.
             if (home && OptionSelectUIManager.index == 0)

@@ -90,9 +90,12 @@ public class JobTests
     [Fact]
     public void AnOptionWithNoAnswersClosesAtOnce()
     {
-        string last = Play.Last("d 10", "e", "e", "d", "e");
-        Assert.DoesNotContain("box:", last);
-        Assert.Contains("Lamp shown", last);
+        string[] screens = Play.Village("d 10", "e", "e", "d", "e", "a 20", "e");
+        Assert.DoesNotContain("box:", screens[4]);
+        Assert.Contains("Lamp shown", screens[4]);
+        // Its labels go with it, and do not show in the next plain talk.
+        Assert.Contains("box: Villager: Good morning!", screens[6]);
+        Assert.DoesNotContain("options:", screens[6]);
     }
 
     [Fact]
