@@ -48,8 +48,8 @@ public class DialogueManager : MonoBehaviour
         // The option labels are hidden here and only shown on the last sentence.
         if(dialogue.options)
         {
-            optionA.text = dialogue.optionA.ToString();
-            optionB.text = dialogue.optionB.ToString();
+            optionA.text = dialogue.optionA;
+            optionB.text = dialogue.optionB;
             level = dialogue.level;
             DisableOptionText();
         }
@@ -273,7 +273,7 @@ public class DialogueManager : MonoBehaviour
     IEnumerator TypeSentence (string sentence)
     {
         dialogueText.text = "";
-        foreach(char letter in sentence.ToCharArray())
+        foreach(char letter in sentence)
         {
             dialogueText.text += letter;
             // One character is added each frame, so the typing speed follows the frame rate.
