@@ -19,7 +19,7 @@ namespace UnityEngine
         public static T[] FindObjectsOfType<T>() where T : Object
         {
             var found = new List<T>();
-            foreach (GameObject gameObject in Engine.objects.ToArray())
+            foreach (GameObject gameObject in Engine.objects)
             {
                 foreach (Component component in gameObject.components)
                     if (component is T match)
