@@ -1,4 +1,4 @@
-// The start: a short program that plays the Unity engine's part for the game's scripts, over the
+// The example: a short program that plays the Unity engine's part for the game's scripts, over the
 // engine stand-in in stubs/UnityEngine. It registers the scenes of Scenes.cs, reads one step a
 // line from standard input, runs the frames and prints what the screen shows.
 using System;

@@ -1,8 +1,8 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
-// One test a job, played from the start as a player would, then the rules the jobs rest on.
-public class JobTests
+// The game played from the menu as a player would: each thing it offers, then the rules they rest on.
+public class GameTests
 {
     static int Frame(string screen)
     {
